@@ -22,6 +22,8 @@ namespace POCO_Model
             this.m_zamowienia = CreateObjectSet<Zamowienie>();
             this.m_produkt = CreateObjectSet<Produkt>();
         }
+        private ObjectSet<Zamowienie> m_zamowienia;
+        private ObjectSet<Produkt> m_produkt;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
