@@ -201,7 +201,7 @@ namespace LinqToTxt
                     this.filtracja[this.filtracja.Count - 1].ZmieńWyrażenie("[<]", string.Empty);
                     break;
                 case ExpressionType.LessThanOrEqual:
-                    this.filtracja[this.filtracja.Count - 1].ZmieńWyrażenie("[=<]", string.Empty);
+                    this.filtracja[this.filtracja.Count - 1].ZmieńWyrażenie("[<=]", string.Empty);
                     break;
                 case ExpressionType.GreaterThan:
                     this.filtracja[this.filtracja.Count - 1].ZmieńWyrażenie("[>]", string.Empty);
