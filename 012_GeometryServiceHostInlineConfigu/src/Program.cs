@@ -17,14 +17,13 @@ namespace GeometryServiceHost.InlineConfiguration
 			// reachable only while the first ReadLine below is waiting.
 			using (ServiceHost host = new ServiceHost(typeof(GeometryService), baseAddress))
 			{
-				// Use http binding:
-				host.AddServiceEndpoint(typeof(IGeometryService), new WSHttpBinding(), baseAddress);
+				// Use http binding (no message security and no PolicyVersion: Mono implements neither):
+				host.AddServiceEndpoint(typeof(IGeometryService), new WSHttpBinding(SecurityMode.None), baseAddress);
 
 				// Use WSDL endpoint - verbose, should be used for debugging only:
 				ServiceMetadataBehavior smb = new ServiceMetadataBehavior
 				{
-					HttpGetEnabled = true,
-					MetadataExporter = { PolicyVersion = PolicyVersion.Policy15 }
+					HttpGetEnabled = true
 				};
                 
 				// The behavior must be added before Open; behaviors added after the host opens are
