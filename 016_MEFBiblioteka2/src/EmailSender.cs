@@ -1,4 +1,5 @@
 using System.ComponentModel.Composition;
+using System.Configuration;
 using System.Net;
 using System.Net.Mail;
 using MEF_Biblioteka0;
@@ -14,11 +15,11 @@ namespace MEF_Biblioteka2
         #region Konfiguracja wysylki listow email
         public const bool wysylanieListowEmailAktywne = true;
 
-        // adres serwera SMTP
-        public const string serwerSMTP = "smtp.wp.pl";
+        // adres serwera SMTP (appSettings "serwerSMTP" programu, domyślnie smtp.wp.pl)
+        public static readonly string serwerSMTP = ConfigurationManager.AppSettings["serwerSMTP"] ?? "smtp.wp.pl";
 
-        // port serwera SMTP, zwykle 25
-        public const int portSMTP = 25;
+        // port serwera SMTP, zwykle 25 (appSettings "portSMTP" programu)
+        public static readonly int portSMTP = int.Parse(ConfigurationManager.AppSettings["portSMTP"] ?? "25");
 
         // adres nadawcy
         public const string adresNadawcy = "nadawca@poczta.example";

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+
+namespace Testy
+{
+    /// <summary>
+    /// Uruchamia program WinForms w osobnej domenie aplikacji, której katalogiem bazowym i plikiem
+    /// konfiguracji są te programu, tak jak przy starcie z README; okna komunikatów zamyka
+    /// <see cref="Komunikaty"/>, a ich treść wraca do testu.
+    /// </summary>
+    public class Uruchomienie : MarshalByRefObject
+    {
+        public string[] Uruchom(string exe, string[] argumenty)
+        {
+            using (var komunikaty = new Komunikaty())
+            {
+                AppDomain.CurrentDomain.ExecuteAssembly(exe, argumenty);
+                return komunikaty.Teksty.ToArray();
+            }
+        }
+
+        public static string[] WDomenie(string exe, params string[] argumenty)
+        {
+            var ustawienia = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(exe), ConfigurationFile = exe + ".config" };
+            AppDomain domena = AppDomain.CreateDomain(Path.GetFileName(exe), null, ustawienia);
+            try
+            {
+                string testy = new Uri(typeof(Uruchomienie).Assembly.CodeBase).LocalPath;
+                var uruchomienie = (Uruchomienie)domena.CreateInstanceFromAndUnwrap(testy, typeof(Uruchomienie).FullName);
+                return uruchomienie.Uruchom(exe, argumenty);
+            }
+            finally
+            {
+                AppDomain.Unload(domena);
+            }
+        }
+    }
+}
