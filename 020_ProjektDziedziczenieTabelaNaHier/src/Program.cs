@@ -8,6 +8,7 @@ namespace Projekt_DziedziczenieTabelaNaHierarchie
     {
         static void Main(string[] args)
         {
+            EF4Schematy.Schematy.Zainstaluj();
             PobierzTylkoProduktySpozywcze();
             Console.ReadKey();
         }
