@@ -6,6 +6,7 @@ namespace Projekt_DziedziczenieTabelaNaTyp
     {
         static void Main(string[] args)
         {
+            EF4Schematy.Schematy.Zainstaluj();
             PobierzWszystkieProdukty();
 
             // Keeps the console window open until a key is pressed.

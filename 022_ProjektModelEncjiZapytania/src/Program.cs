@@ -10,6 +10,7 @@ namespace Projekt_ModelEncji_Zapytania
     {
         static void Main(string[] args)
         {
+            EF4Schematy.Schematy.Zainstaluj();
             PobieranieDanychPrzezProcedure();//Pobranie danych używając wbudowanej funkcji bazy danych
             Console.ReadKey();
         }       
