@@ -1,3 +1,6 @@
+[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("Model1", "ProduktZamówienie", "Produkt", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Projekt_NajpierwModel.Produkt), "Zamówienie", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Projekt_NajpierwModel.Zamówienie))]
+
 namespace Projekt_NajpierwModel
 {
     using System;

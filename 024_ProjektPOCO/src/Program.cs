@@ -10,6 +10,7 @@ namespace Projekt_POCO
     {
         static void Main(string[] args)
         {
+            EF4Schematy.Schematy.Zainstaluj();
             // Runs before listing so the listing, opened in a new context, reads the names already
             // saved with the suffix.
             ZmodyfikujProdukt();

@@ -1,0 +1,7 @@
+CREATE TABLE Produkt (ID INT NOT NULL PRIMARY KEY, Nazwa NVARCHAR(50) NOT NULL);
+CREATE TABLE Zamowienie (ID INT NOT NULL PRIMARY KEY, Nazwa NVARCHAR(50) NOT NULL, ProduktID INT NULL REFERENCES Produkt (ID));
+INSERT INTO Produkt VALUES (1, 'Chleb');
+INSERT INTO Produkt VALUES (2, 'Mleko');
+INSERT INTO Zamowienie VALUES (1, 'Zamówienie 1', 1);
+INSERT INTO Zamowienie VALUES (2, 'Zamówienie 2', 1);
+INSERT INTO Zamowienie VALUES (3, 'Zamówienie 3', 2);
