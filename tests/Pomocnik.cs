@@ -21,9 +21,9 @@ namespace Testy
             return Path.Combine(Katalog, czesc, "bin", Konfiguracja, "net48", nazwa + ".exe");
         }
 
-        public static Process Start(string exe, string argumenty = "")
+        public static Process Start(string exe)
         {
-            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + argumenty)
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
