@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using NajpierwModel = Projekt_NajpierwModel;
 using System.Runtime.InteropServices;
 using Xunit;
 
@@ -65,6 +67,44 @@ namespace Testy
             string exe = Kopia("024_ProjektPOCO", "Projekt_POCO");
             Assert.Equal("ID Produktu:1, Nazwa Produktu: Chleb-Test\nID Produktu:2, Nazwa Produktu: Mleko-Test\n", Pomocnik.Uruchom(exe, "\n"));
             Assert.Equal("ID Produktu:1, Nazwa Produktu: Chleb-Test-Test\nID Produktu:2, Nazwa Produktu: Mleko-Test-Test\n", Pomocnik.Uruchom(exe, "\n"));
+        }
+    
+        [EfFact]
+        public void NajpierwModel_ZapisujeIOdczytujeProduktZZamowieniami()
+        {
+            string exe = Kopia("023_ProjektNajpierwModel", "Projekt_NajpierwModel");
+            var domena = AppDomain.CreateDomain("023", null, new AppDomainSetup { ApplicationBase = katalog, ConfigurationFile = exe + ".config" });
+            try
+            {
+                // Start programu jak z README (Main nic nie robi); bez zestawu wejściowego Mono gubi konfigurację domeny.
+                domena.ExecuteAssembly(exe);
+                var obieg = (ObiegModelu)domena.CreateInstanceFromAndUnwrap(new Uri(typeof(ObiegModelu).Assembly.CodeBase).LocalPath, typeof(ObiegModelu).FullName);
+                Assert.Equal("Chleb: Zamówienie 1; Mleko: Zamówienie 2, Zamówienie 3", obieg.ZapiszIOdczytaj());
+            }
+            finally
+            {
+                AppDomain.Unload(domena);
+            }
+        }
+    }
+
+    /// <summary>Kontekst Model1Container programu 023 w domenie z jego katalogiem i konfiguracją.</summary>
+    public class ObiegModelu : MarshalByRefObject
+    {
+        public string ZapiszIOdczytaj()
+        {
+            EF4Schematy.Schematy.Zainstaluj();
+            using (var kontekst = new NajpierwModel.Model1Container())
+            {
+                NajpierwModel.Produkt mleko = NajpierwModel.Produkt.CreateProdukt(2, "Mleko");
+                mleko.Zamówienia.Add(NajpierwModel.Zamówienie.CreateZamówienie(2, "Zamówienie 2"));
+                mleko.Zamówienia.Add(NajpierwModel.Zamówienie.CreateZamówienie(3, "Zamówienie 3"));
+                kontekst.AddToProduktSet(mleko);
+                kontekst.SaveChanges();
+            }
+            using (var kontekst = new NajpierwModel.Model1Container())
+                return string.Join("; ", kontekst.ProduktSet.Include("Zamówienia").OrderBy(p => p.Id).ToList()
+                    .Select(p => p.Nazwa + ": " + string.Join(", ", p.Zamówienia.OrderBy(z => z.Id).Select(z => z.Nazwa))));
         }
     }
 }
