@@ -73,26 +73,17 @@ namespace Testy
         public void NajpierwModel_ZapisujeIOdczytujeProduktZZamowieniami()
         {
             string exe = Kopia("023_ProjektNajpierwModel", "Projekt_NajpierwModel");
-            var domena = AppDomain.CreateDomain("023", null, new AppDomainSetup { ApplicationBase = katalog, ConfigurationFile = exe + ".config" });
-            try
-            {
-                // Start programu jak z README (Main nic nie robi); bez zestawu wejściowego Mono gubi konfigurację domeny.
-                domena.ExecuteAssembly(exe);
-                var obieg = (ObiegModelu)domena.CreateInstanceFromAndUnwrap(new Uri(typeof(ObiegModelu).Assembly.CodeBase).LocalPath, typeof(ObiegModelu).FullName);
-                Assert.Equal("Chleb: Zamówienie 1; Mleko: Zamówienie 2, Zamówienie 3", obieg.ZapiszIOdczytaj());
-            }
-            finally
-            {
-                AppDomain.Unload(domena);
-            }
+            Assert.Equal("Chleb: Zamówienie 1; Mleko: Zamówienie 2, Zamówienie 3", Uruchomienie.WDomenie<ObiegModelu, string>(exe, obieg => obieg.ZapiszIOdczytaj(exe)));
         }
     }
 
     /// <summary>Kontekst Model1Container programu 023 w domenie z jego katalogiem i konfiguracją.</summary>
     public class ObiegModelu : MarshalByRefObject
     {
-        public string ZapiszIOdczytaj()
+        public string ZapiszIOdczytaj(string exe)
         {
+            // Start programu jak z README (Main nic nie robi); bez zestawu wejściowego Mono gubi konfigurację domeny.
+            AppDomain.CurrentDomain.ExecuteAssembly(exe);
             EF4Schematy.Schematy.Zainstaluj();
             using (var kontekst = new NajpierwModel.Model1Container())
             {

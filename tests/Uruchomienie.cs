@@ -21,13 +21,18 @@ namespace Testy
 
         public static string[] WDomenie(string exe, params string[] argumenty)
         {
+            return WDomenie<Uruchomienie, string[]>(exe, uruchomienie => uruchomienie.Uruchom(exe, argumenty));
+        }
+
+        /// <summary>Tworzy <typeparamref name="T"/> w domenie z katalogiem i konfiguracją programu i wywołuje na nim działanie.</summary>
+        public static R WDomenie<T, R>(string exe, Func<T, R> dzialanie) where T : MarshalByRefObject
+        {
             var ustawienia = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(exe), ConfigurationFile = exe + ".config" };
             AppDomain domena = AppDomain.CreateDomain(Path.GetFileName(exe), null, ustawienia);
             try
             {
-                string testy = new Uri(typeof(Uruchomienie).Assembly.CodeBase).LocalPath;
-                var uruchomienie = (Uruchomienie)domena.CreateInstanceFromAndUnwrap(testy, typeof(Uruchomienie).FullName);
-                return uruchomienie.Uruchom(exe, argumenty);
+                string testy = new Uri(typeof(T).Assembly.CodeBase).LocalPath;
+                return dzialanie((T)domena.CreateInstanceFromAndUnwrap(testy, typeof(T).FullName));
             }
             finally
             {
