@@ -43,6 +43,20 @@ namespace Testy
         }
 
         [Fact]
+        public void SortowaniePrzedFiltrem_ITrzeciWarunekZaSpacja()
+        {
+            using (new Komunikaty())
+            {
+                var zrodlo = new Query<int>(new GeneratorLiczbLosowych<int>(5));
+                var posortowane = (from x in zrodlo orderby x where x > 100 & x < 200 select x).ToList();
+                Assert.All(posortowane, x => Assert.InRange(x, 100, 199));
+                Assert.Equal(posortowane.OrderBy(x => x), posortowane);
+                var liczby = (from x in zrodlo where x > 100 & x < 200 & x < 300 select x).ToList();
+                Assert.All(liczby, x => Assert.InRange(x, 100, 199));
+            }
+        }
+
+        [Fact]
         public void NieobslugiwaneOperatoryIMetodyOrazZlyRozmiar()
         {
             using (new Komunikaty())

@@ -33,8 +33,8 @@ namespace LINQ_to_Random
             {
                 int spacja = wyrażenie.Substring(indeks + 1).IndexOf(' ');
                 if(spacja < 0)
-                    spacja = indeks + wyrażenie.Substring(indeks + 1).Length;
-                string tekstLiczby = wyrażenie.Substring(indeks + 1, spacja - indeks);
+                    spacja = wyrażenie.Substring(indeks + 1).Length;
+                string tekstLiczby = wyrażenie.Substring(indeks + 1, spacja);
                 // Constants were written to the buffer with the current culture, and double.Parse
                 // reads them with the same culture.
                 limitDolny = double.Parse(tekstLiczby);
@@ -45,8 +45,8 @@ namespace LINQ_to_Random
             {
                 int spacja = wyrażenie.Substring(indeks + 1).IndexOf(' ');
                 if(spacja < 0)
-                    spacja = indeks + wyrażenie.Substring(indeks + 1).Length;
-                string tekstLiczby = wyrażenie.Substring(indeks + 1, spacja - indeks);
+                    spacja = wyrażenie.Substring(indeks + 1).Length;
+                string tekstLiczby = wyrażenie.Substring(indeks + 1, spacja);
                 limitGórny = double.Parse(tekstLiczby);
             }
         }
@@ -79,9 +79,11 @@ namespace LINQ_to_Random
             }
             if(m.Method.DeclaringType == typeof(Queryable))
             {
-                // The source is visited first, so inner calls are analysed before this lambda, and
-                // each of them reassigns bufor.
+                // The source is visited first, so inner calls are analysed before this lambda; each
+                // of them reassigns bufor, so this call's buffer is restored before its lambda.
+                StringBuilder buforWywołania = bufor;
                 this.Visit(m.Arguments[0]);
+                bufor = buforWywołania;
                 LambdaExpression lambda = (LambdaExpression)StripQuotes(m.Arguments[1]);
                 this.Visit(lambda.Body);
                 return m;
