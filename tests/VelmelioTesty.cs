@@ -80,5 +80,19 @@ namespace Testy
             Assert.Equal(new[] { typeof(int), typeof(string), typeof(int), typeof(double) }, odczytana.TypyKolumn);
             Assert.Equal(new[] { 0 }, odczytana.PobierzHashDanych()["2BNULLNULL"]);
         }
+
+        [Fact]
+        public void PustyWierszBezNazwINiepelneTypy_ZapisZachowujeDane()
+        {
+            File.WriteAllText(plik, "#typ;int\n\n1;a\n2;b\n");
+            var t = new PlikTekstowy(plik);
+            Assert.Equal("1,a|2,b", Tekst(t.Tabela));
+            Assert.Equal("2,b", Tekst(t.Filtruj(s => s == "b", 1)));
+            t.ZapiszZmianyWTabeli();
+
+            var odczytana = new PlikTekstowy(plik);
+            Assert.Equal("1,a|2,b", Tekst(odczytana.Tabela));
+            Assert.Equal(new[] { typeof(int) }, odczytana.TypyKolumn);
+        }
     }
 }

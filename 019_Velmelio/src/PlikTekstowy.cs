@@ -59,7 +59,7 @@ namespace Velmelio
             nazwyKolumn = new List<string>();
             typyKolumn = new List<Type>();
 
-            FileStream teFS = new FileStream(sciezka, FileMode.Open);
+            FileStream teFS = new FileStream(sciezka, FileMode.Open, FileAccess.Read);
             StreamReader teSR = new StreamReader(teFS);
             int liczbaWierszy = -1;
 
@@ -320,21 +320,20 @@ namespace Velmelio
         {
             // The row is appended to the file without rewriting it, and tabela gets the caller's
             // list itself, not a copy.
-            FileStream pisarzFS = new FileStream(sciezka, FileMode.Append);
-            StreamWriter pisarzSW = new StreamWriter(pisarzFS);
-
-            tabela.Add(wiersz);
-            iloscRekordow = tabela.Count;
             StringBuilder wierszDoZapisaniaX = new StringBuilder();
 
             for (int i = 0; i < iloscKolumn; i++)
             {
                 // Only the first iloscKolumn values are written, each followed by the first
-                // separator character; a shorter list throws after the row was already added to
-                // tabela.
+                // separator character; a shorter list throws before tabela or the file changes.
                 wierszDoZapisaniaX.Append(wiersz[i] + znakiSeparacji[0]);
             }
 
+            FileStream pisarzFS = new FileStream(sciezka, FileMode.Append);
+            StreamWriter pisarzSW = new StreamWriter(pisarzFS);
+
+            tabela.Add(wiersz);
+            iloscRekordow = tabela.Count;
             pisarzSW.WriteLine(wierszDoZapisaniaX.ToString());
 
             pisarzSW.Close();
@@ -425,13 +424,13 @@ namespace Velmelio
         private void DodajWiersz(string[] tablica, int numerWiersza)
         {
             // The first accepted data row fixes the column count; later rows of any other length
-            // are silently skipped.
+            // are silently skipped, and so is a row with no fields, such as a blank line.
             if(iloscKolumn == 0)
             {
                 iloscKolumn = tablica.Length;
             }
 
-            if (tablica.Length == iloscKolumn)
+            if (tablica.Length == iloscKolumn && iloscKolumn > 0)
             {
                 List<string> wiersz = new List<string>(tablica.Length);
                 for (int i = 0; i < tablica.Length; i++)
@@ -488,8 +487,9 @@ namespace Velmelio
 
             // Written files use only the first separator character and end every line with it,
             // which the reader's trailing-empty rule accepts.
+            // Only the names and types that the file had are written, up to the column count.
             wierszNazwy.Append("nazwa" + znakiSeparacji[0]);
-            for (int i = 0; i < iloscKolumn; i++)
+            for (int i = 0; i < iloscKolumn && i < nazwyKolumn.Count; i++)
             {
                 wierszNazwy.Append(nazwyKolumn[i] + znakiSeparacji[0]);
             }
@@ -499,7 +499,7 @@ namespace Velmelio
             if (typyKolumn.Count > 0 && typyKolumn[0] != null)
             {
                 wierszTypy.Append("typ" + znakiSeparacji[0]);
-                for (int i = 0; i < iloscKolumn; i++)
+                for (int i = 0; i < iloscKolumn && i < typyKolumn.Count; i++)
                 {
                     // Type.Name gives "Int32", "Double" or "String", which the reader maps back to
                     // the same types.
