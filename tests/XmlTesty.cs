@@ -57,13 +57,19 @@ namespace Testy
         }
 
         [Fact]
-        public void AnalizaBrakujacegoPliku_RzucaWyjatek()
+        public void AnalizaBrakujacegoPliku_RzucaWyjatek_PrzyciskPokazujeGoWKomunikacie()
         {
             var analiza = typeof(Xml.Form1).GetMethod("analizaPlikuXML", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (var komunikaty = new Komunikaty())
             using (var okno = new Xml.Form1())
             {
                 var wyjatek = Assert.Throws<TargetInvocationException>(() => analiza.Invoke(okno, new object[] { "brak.xml" }));
                 Assert.Equal("Pliku brak.xml nie istnieje", wyjatek.InnerException.Message);
+
+                okno.Show();
+                var przycisk = (Button)typeof(Xml.Form1).GetField("button1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno);
+                przycisk.PerformClick();
+                Assert.Equal("Pliku Ustawienia.xml nie istnieje", komunikaty.Teksty[1]);
             }
         }
     }

@@ -32,14 +32,16 @@ namespace Xml {
 				// skojarz atrybut (nazwa okna) z elementem okno
 				plik.WriteAttributeString("nazwa", this.Text);
 				
+				// A minimized window keeps the bounds it will be restored to.
+				System.Drawing.Rectangle granice = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
 				plik.WriteStartElement("pozycja");
-				plik.WriteElementString("X", this.Left.ToString());
-				plik.WriteElementString("Y", this.Top.ToString());
+				plik.WriteElementString("X", granice.Left.ToString());
+				plik.WriteElementString("Y", granice.Top.ToString());
 				plik.WriteEndElement();
 				
 				plik.WriteStartElement("wielkość");
-				plik.WriteElementString("Szer", this.Width.ToString());
-				plik.WriteElementString("Wys", this.Height.ToString());
+				plik.WriteElementString("Szer", granice.Width.ToString());
+				plik.WriteElementString("Wys", granice.Height.ToString());
 				plik.WriteEndElement();
 				
 				plik.WriteEndElement();
@@ -83,9 +85,8 @@ namespace Xml {
 			} catch (Exception blad) {
 				MessageBox.Show("Błąd w odczytywaniu ustawień z pliku (" + blad.Message + ")");
 			} finally {
-				// If the reader constructor throws, plik is still null here and this Close throws
-				// from the finally block.
-				plik.Close();
+				if (plik != null)
+					plik.Close();
 			}
 		}
 		
@@ -147,14 +148,18 @@ namespace Xml {
 			} catch (Exception e) {
 				throw new Exception("Błąd podczas czytania danych z pliku (" + e.Message + ")");
 			} finally {
-				// If Create throws, plik is null and this Close throws from the finally block.
-				plik.Close();
+				if (plik != null)
+					plik.Close();
 			}
 			return wynik;
 		}
 		
 		private void button1_Click(object sender, EventArgs e) {
-			MessageBox.Show(analizaPlikuXML(plikUstawien));
+			try {
+				MessageBox.Show(analizaPlikuXML(plikUstawien));
+			} catch (Exception blad) {
+				MessageBox.Show(blad.Message);
+			}
 		}
 	}
 }
