@@ -75,6 +75,8 @@ namespace Testy
             Assert.Equal("Mleko", Nazwy(from t in towary where t.Opis == "Mleko" select t));
             Assert.Equal("Chleb,Ser,Masło", Nazwy(from t in towary where t.Opis != "Mleko" select t));
             Assert.Equal("Chleb,Masło,Ser", Nazwy(from t in towary where t.Cena > 3 && t.Cena <= 8 || t.Opis == "Ser" orderby t.Opis select t));
+            Assert.Equal("Mleko,Masło", Nazwy(from t in towary where t.Cena > 1 && t.Cena < 13 && t.Cena != 4 select t));
+            Assert.Equal("Chleb,Masło,Ser", Nazwy(from t in towary orderby t.Opis where t.Cena > 3 select t));
         }
 
         [Fact]
@@ -82,6 +84,7 @@ namespace Testy
         {
             var listy = new Query<List<string>>(new ZrodloLinqToTxt<List<string>>(plik));
             Assert.Equal("Chleb,Masło,Ser", string.Join(",", (from w in listy where w[1] != "Mleko" orderby w[1] select w).ToList().Select(w => w[1])));
+            Assert.Equal("Chleb,Ser", string.Join(",", (from w in listy where w[0] == "1" && w[1] == "Chleb" || w[1] == "Ser" select w).ToList().Select(w => w[1])));
 
             var produkty = new Query<Produkt>(new ZrodloLinqToTxt<Produkt>(plik));
             Assert.Equal(new[] { 3 }, (from p in produkty where p.Nazwa == "Ser" select p).ToList().Select(p => p.Id));
@@ -99,10 +102,15 @@ namespace Testy
 
             var drogie = from t in towary where t.Cena > 10 select t;
             drogie.ToList();
+            var tanie = from t in towary where t.Cena < 2 select t;
+            tanie.ToList();
             Assert.Equal(1, zrodlo.Update(zrodlo.NumeryWybranychWierszy[drogie.Expression], new Dictionary<string, string> { { "Cena", "10" } }, true));
             Assert.Equal(1, zrodlo.Delete((from t in towary where t.Opis == "Mleko" select t).ToList(), true));
+            // Po usunięciu wiersza ponowne wykonanie zapytania odświeża zapamiętane numery wierszy.
+            tanie.ToList();
+            Assert.Equal(1, zrodlo.Update(zrodlo.NumeryWybranychWierszy[tanie.Expression], new Dictionary<string, string> { { "Cena", "2" } }, true));
 
-            Assert.Equal("Id,Nazwa,Cena|1,Chleb,4|3,Ser,10|4,Masło,8|5,Jajka,1",
+            Assert.Equal("Id,Nazwa,Cena|1,Chleb,4|3,Ser,10|4,Masło,8|5,Jajka,2",
                 string.Join("|", File.ReadAllLines(plik).Where(l => !l.StartsWith("#typ")).Select(l => l.TrimStart('#').Replace("nazwa\t", "").TrimEnd('\t').Replace('\t', ','))));
         }
 

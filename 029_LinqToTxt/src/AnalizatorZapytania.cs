@@ -134,8 +134,13 @@ namespace LinqToTxt
             if (m.Method.DeclaringType == typeof(System.Linq.Queryable))
             {
                 // The source is visited before the lambda, so the inner query and the constant
-                // holding the row type are processed first.
+                // holding the row type are processed first; this call's flags are cleared for it
+                // and restored, so an inner clause's lambda is read as that clause alone.
+                bool czyWhereWywołania = this.czyWhere, czyOrderWywołania = this.czyOrder;
+                this.czyWhere = this.czyOrder = false;
                 this.Visit(m.Arguments[0]);
+                this.czyWhere = czyWhereWywołania;
+                this.czyOrder = czyOrderWywołania;
                 var lambda = (LambdaExpression)StripQuotes(m.Arguments[1]);
                 this.Visit(lambda.Body);
                 switch (m.Method.Name)
@@ -239,9 +244,9 @@ namespace LinqToTxt
         private Expression ParamentrWhere(MethodCallExpression m)
         {
             this.filtracja.Add(new DaneFiltrowania(((ConstantExpression)m.Arguments[0]).Value.ToString(), string.Empty, 0));
-            // Leaves are attached to the current poziom, which is the level of the logical node
-            // being built.
-            this.warunkiAndOr.Add(new ElementAndOr((int)((ConstantExpression)m.Arguments[0]).Value, -1, false, this.poziom));
+            // Leaves are attached to numerRodzica, the level of the logical node being built, as
+            // for a member leaf.
+            this.warunkiAndOr.Add(new ElementAndOr((int)((ConstantExpression)m.Arguments[0]).Value, -1, false, this.numerRodzica));
             return m;
         }
         protected override Expression VisitConstant(ConstantExpression c)

@@ -25,8 +25,8 @@ namespace LinqToTxt
             get { return numeryWybranychWierszy; }
         }
         /// <summary>
-        /// Cache keyed by expression tree: the first execution of an expression stores its row
-        /// numbers, and later executions of the same expression instance never overwrite them.
+        /// Cache keyed by expression tree: each execution of an expression stores its row
+        /// numbers, replacing those of an earlier execution of the same expression instance.
         /// </summary>
         private Dictionary<Expression, List<int>> numeryWybranychWierszy = new Dictionary<Expression, List<int>>();  //przechowuje numery wierszy wybranych przez wyrażenie
 
@@ -266,15 +266,15 @@ namespace LinqToTxt
         /// <returns>Lista list ze słacymi pojedyncze wiersze.</returns>
         private List<List<string>> Distinct(List<List<string>> tabela)
         {
-            // The key is all cells of a row concatenated with no separator. As a result, rows
-            // ["ab","c"] and ["a","bc"] produce the same key "abc" and count as one.
+            // The key is all cells of a row, each followed by a NUL character, so rows ["ab","c"]
+            // and ["a","bc"] get different keys.
             Dictionary<string, int> hash = new Dictionary<string, int>();
             List<List<string>> wynik = new List<List<string>>();
             for(int i=0;i<tabela.Count;i++)
             {
             	string temp = string.Empty;
                 	for (int j = 0; j < tabela[i].Count; j++)
-                    		temp += tabela[i][j];
+                    		temp += tabela[i][j] + "\0";
                 
                 	//dodaje element tylko jeżeli nie istnieje already
                 	if (!hash.ContainsKey(temp))
@@ -339,7 +339,7 @@ namespace LinqToTxt
             {
                 string temp = string.Empty;
                 for (int j = 0; j < tabela[i].Count; j++)
-                    temp += tabela[i][j];
+                    temp += tabela[i][j] + "\0";
                 if (!hash.ContainsKey(temp))
                     hash.Add(temp,i);
             }
@@ -350,7 +350,7 @@ namespace LinqToTxt
             {
                 string temp = string.Empty;
                 for (int j = 0; j < tabela[i].Count; j++)
-                    temp += tabela[i][j];
+                    temp += tabela[i][j] + "\0";
 
                 // A row repeated in the second operand that also exists in the first is added once
                 // for each repeat.
@@ -420,8 +420,7 @@ namespace LinqToTxt
                 List<int> wiersze = new List<int>(dane.Tabela.Count);
                 for(int i=0;i<dane.Tabela.Count;i++)
                     wiersze.Add(i);
-                if(!numeryWybranychWierszy.ContainsKey(exp))
-                     numeryWybranychWierszy.Add(exp, wiersze);
+                numeryWybranychWierszy[exp] = wiersze;
                 return dane.Tabela;
             }
             else
@@ -430,7 +429,7 @@ namespace LinqToTxt
                 // refers to earlier entries by their position, so conditions must be processed in
                 // the analyzer's order.
                 List<List<List<string>>> wynikiFiltrowania = new List<List<List<string>>>();
-                // Remembers which filter entry was last used for each property, so a second
+                // Remembers which filter entry was last used for each property, so each further
                 // condition on the same property takes that property's next entry in
                 // analizator.filtracja.
                 Dictionary<string, int> filtracjaDistinct = new Dictionary<string, int>();  //zawiera użyte do zapytania filtrowania
@@ -443,9 +442,6 @@ namespace LinqToTxt
                     if (warunek.drugaKolumna == -1)  //jeżeli nie ma drugiej kolumny to filtruje się względem stałej
                     {
                         int lastpos = -1;
-                        // The stored position is written only for the first use of a name and
-                        // never advanced. Because of this, a third condition on the same property
-                        // finds the same entry as the second one.
                         if(filtracjaDistinct.ContainsKey(warunek.nazwaPierwszejKolumny))
                             lastpos = filtracjaDistinct[warunek.nazwaPierwszejKolumny];
                         // If no matching filter entry exists, FindIndex returns -1 and indexing
@@ -453,8 +449,7 @@ namespace LinqToTxt
                         int temp = analizator.filtracja.FindIndex(lastpos+1,(c) => c.NazwaWłasności == warunek.nazwaPierwszejKolumny);  //szukam kolejnego wystąpienia kolumny 
                         DaneFiltrowania dana = analizator.filtracja[temp];
 
-                        if(!filtracjaDistinct.ContainsKey(warunek.nazwaPierwszejKolumny))
-                            filtracjaDistinct.Add(warunek.nazwaPierwszejKolumny, temp);
+                        filtracjaDistinct[warunek.nazwaPierwszejKolumny] = temp;
 
                         // The filter string has the form "[op]pattern". The pattern is the text
                         // after the first "]".
@@ -544,9 +539,8 @@ namespace LinqToTxt
                 }
                
                 // The last condition's result is the whole query's result, and its row numbers are
-                // cached under the expression only the first time.
-                if(!numeryWybranychWierszy.ContainsKey(exp))
-                    numeryWybranychWierszy.Add(exp ,listaListWierszy[listaListWierszy.Count-1]);
+                // cached under the expression.
+                numeryWybranychWierszy[exp] = listaListWierszy[listaListWierszy.Count-1];
                 return wynikiFiltrowania[wynikiFiltrowania.Count - 1];
             }    
         }
