@@ -20,10 +20,10 @@ namespace Concurrent
             Task[] tasks = new Task[10000];
             for (int i = 0; i < tasks.Length; i++)
             {
-                // The lambda captures the loop variable i itself, not a copy, so tasks see
-                // whatever value i holds when they run; the List has no locking, so concurrent Add
-                // calls may lose items and its count can come out below 10000.
-                tasks[i] = Task.Factory.StartNew(() => { cb.Add(i); l.Add(i); });
+                // Each task gets its own copy of the loop variable; the List has no locking, so
+                // concurrent Add calls may lose items and its count can come out below 10000.
+                int liczba = i;
+                tasks[i] = Task.Factory.StartNew(() => { cb.Add(liczba); l.Add(liczba); });
             }
 
             // Counts are read only after every task has finished, so no Add is still in flight
@@ -186,9 +186,9 @@ namespace Concurrent
                 Stack<T> s = null;
                 lock (obiekt)
                 {
-                    // Building a Stack from a stack enumerates it top first and pushes each item,
-                    // so the copy holds the items in reversed order.
-                    s = new Stack<T>(stos);
+                    // Building a Stack pushes the items in the order given, so they are given
+                    // bottom first and the copy enumerates newest first, like ToArray.
+                    s = new Stack<T>(stos.Reverse());
                 }
                 return s.GetEnumerator();
             }

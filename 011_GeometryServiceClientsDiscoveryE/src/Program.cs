@@ -78,6 +78,7 @@ namespace GeometryServiceClients.DiscoveryEnabled
             // the call.
             client.Endpoint.Address = discoveredService.Address;
             Console.WriteLine("GetRectangleArea with 2 and 3 result {0}", client.GetRectangleArea(new Rectangle() { A = 2, B = 3 }));
+            client.Close();
         }
 
         static bool ReadUserInput()

@@ -34,18 +34,20 @@ namespace MEF_Biblioteka2
         #region Obsluga poczty
         private static void WyslijEmail(string adresEmail, string adresEmailDW, string subject, string body)
         {
-            SmtpClient klientSMTP = new SmtpClient(serwerSMTP, portSMTP);
-            klientSMTP.Credentials = new NetworkCredential(loginPocztyWychodzacej, hasloPocztyWychodzacej);
-            MailMessage wiadomoscEmail = new MailMessage(adresNadawcy, adresEmail);
-            // A null copy address adds no CC entry; any other value is added as given.
-            if (adresEmailDW != null)
-                wiadomoscEmail.CC.Add(adresEmailDW);
-            wiadomoscEmail.Subject = subject;
-            // The body is sent as HTML, so markup in the message text is rendered, not shown
-            // literally.
-            wiadomoscEmail.IsBodyHtml = true;
-            wiadomoscEmail.Body = body;
-            klientSMTP.Send(wiadomoscEmail);
+            using (SmtpClient klientSMTP = new SmtpClient(serwerSMTP, portSMTP))
+            using (MailMessage wiadomoscEmail = new MailMessage(adresNadawcy, adresEmail))
+            {
+                klientSMTP.Credentials = new NetworkCredential(loginPocztyWychodzacej, hasloPocztyWychodzacej);
+                // A null copy address adds no CC entry; any other value is added as given.
+                if (adresEmailDW != null)
+                    wiadomoscEmail.CC.Add(adresEmailDW);
+                wiadomoscEmail.Subject = subject;
+                // The body is sent as HTML, so markup in the message text is rendered, not shown
+                // literally.
+                wiadomoscEmail.IsBodyHtml = true;
+                wiadomoscEmail.Body = body;
+                klientSMTP.Send(wiadomoscEmail);
+            }
         }
         #endregion
 

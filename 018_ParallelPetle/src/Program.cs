@@ -23,7 +23,8 @@ namespace Parallel_Petle
             Console.Write("Sprawdź, czy liczba pierwsza: ");
             int n = int.Parse(Console.ReadLine());
 
-            bool pierwsza = true;
+            // Numbers below 2 are not prime, whatever the loop finds.
+            bool pierwsza = n > 1;
             // The upper bound of Parallel.For is exclusive, so adding 1 includes the square root
             // itself. For example, n = 49 tests the divisors 2 through 7.
             Parallel.For(2, (int)Math.Sqrt(n)+1,
@@ -90,7 +91,7 @@ namespace Parallel_Petle
                         ct.ThrowIfCancellationRequested();                        
                     }
                 );
-                Console.WriteLine("Liczba {0} jest liczbą pierwszą", n);
+                Console.WriteLine(n > 1 ? "Liczba {0} jest liczbą pierwszą" : "Liczba {0} nie jest liczbą pierwszą", n);
             }
             catch (AggregateException)
             {
@@ -115,7 +116,7 @@ namespace Parallel_Petle
                         stanPetli.Stop();
                     }
                 }
-            ).IsCompleted)
+            ).IsCompleted && n > 1)
             {
                 Console.WriteLine("Liczba {0} jest liczbą pierwszą", n);
             }

@@ -62,7 +62,7 @@ namespace Zadania
             int testowana = int.Parse(Console.ReadLine());
 
             // Checks divisors from 2 up to the integer square root; for 97 that is 2..9. For
-            // numbers below 4 no tasks are created, so 0 and 1 are also reported as prime.
+            // numbers below 4 no tasks are created.
             for (int i = 2; i <= (int)Math.Sqrt(testowana); i++)
                 dzielniki.Add(new Task<int>(obj =>
                    {
@@ -80,7 +80,8 @@ namespace Zadania
             foreach (Task<int> task in dzielniki)
               task.Wait();
 
-            bool pierwsza = true;
+            // Numbers below 2 are not prime.
+            bool pierwsza = testowana > 1;
 
             // Every divisor found is printed, not only the first one.
             foreach (Task<int> task in dzielniki)
@@ -413,13 +414,16 @@ namespace Zadania
                         // The thread spins without sleeping while the queue is empty, so it keeps
                         // one core busy for the life of the process.
                         if (kolejka.Count > 0)
-                        {
-                            // A task picked here is removed only if TryExecuteTask returns true; a
-                            // task that returns false stays queued and can be picked again.
-                            int nr = new Random().Next(kolejka.Count);
-                            if (TryExecuteTask(kolejka[nr]))
-                                kolejka.RemoveAt(nr);
-                        }
+                            // The list is shared with QueueTask on other threads, so it is read
+                            // and changed only under its lock.
+                            lock (kolejka)
+                            {
+                                // A task picked here is removed only if TryExecuteTask returns true; a
+                                // task that returns false stays queued and can be picked again.
+                                int nr = new Random().Next(kolejka.Count);
+                                if (TryExecuteTask(kolejka[nr]))
+                                    kolejka.RemoveAt(nr);
+                            }
                     }
                 });
 
@@ -440,7 +444,8 @@ namespace Zadania
 
             protected override void QueueTask(Task task)
             {
-                kolejka.Add(task);
+                lock (kolejka)
+                    kolejka.Add(task);
             }
 
             protected override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued)
@@ -453,7 +458,8 @@ namespace Zadania
 
             protected override IEnumerable<Task> GetScheduledTasks()
             {
-                return kolejka.ToArray();
+                lock (kolejka)
+                    return kolejka.ToArray();
             }
         }
 
