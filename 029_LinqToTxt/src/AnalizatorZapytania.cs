@@ -124,9 +124,9 @@ namespace LinqToTxt
                 // position. The flags show which clause is being analyzed.
                 case "get_Item":
                     if (czyWhere)
-                        return ParamentrWhere(m);
+                        return ParametrWhere(m);
                     if (czyOrder)
-                        return ParamentrOrder(m);
+                        return ParametrOrder(m);
                     break;
                 default:
                     throw new NotSupportedException("Metoda " + m.Method.Name + " nie jest obsługiwana.");
@@ -234,14 +234,14 @@ namespace LinqToTxt
                 this.krok--;
             return b;
         }
-        private Expression ParamentrOrder(MethodCallExpression m)
+        private Expression ParametrOrder(MethodCallExpression m)
         {
             // The indexer argument must be a constant int. A captured variable would fail this
             // cast.
             this.sortowanie = (int)((ConstantExpression)m.Arguments[0]).Value;
             return m;
         }
-        private Expression ParamentrWhere(MethodCallExpression m)
+        private Expression ParametrWhere(MethodCallExpression m)
         {
             this.filtracja.Add(new DaneFiltrowania(((ConstantExpression)m.Arguments[0]).Value.ToString(), string.Empty, 0));
             // Leaves are attached to numerRodzica, the level of the logical node being built, as
@@ -279,20 +279,14 @@ namespace LinqToTxt
                     case MemberTypes.Property:
                         // Handles only closure.field.Property. Any deeper chain fails on these
                         // casts.
-                        PropertyInfo info = (PropertyInfo)m.Member;
-                        MemberExpression tempM = (MemberExpression)m.Expression;
-                        FieldInfo info4 = (FieldInfo)tempM.Member;
-                        ConstantExpression cc4 = (ConstantExpression)tempM.Expression;
-                        object obj9 = info4.GetValue(cc4.Value);
-                        object obj10 = info.GetValue(obj9, null);
-                        this.PrzypiszStala(info.PropertyType.Name, obj10);
+                        PropertyInfo własność = (PropertyInfo)m.Member;
+                        MemberExpression poleDomknięcia = (MemberExpression)m.Expression;
+                        object obiekt = ((FieldInfo)poleDomknięcia.Member).GetValue(((ConstantExpression)poleDomknięcia.Expression).Value);
+                        this.PrzypiszStala(własność.PropertyType.Name, własność.GetValue(obiekt, null));
                         break;
                     case MemberTypes.Field:
-                        FieldInfo info3 = (FieldInfo)m.Member;
-                        ConstantExpression cc3 = (ConstantExpression)m.Expression;
-                        object obj7 = cc3.Value;
-                        object obj8 = info3.GetValue(obj7);
-                        this.PrzypiszStala(info3.FieldType.Name, obj8);
+                        FieldInfo pole = (FieldInfo)m.Member;
+                        this.PrzypiszStala(pole.FieldType.Name, pole.GetValue(((ConstantExpression)m.Expression).Value));
                         break;
                 }
             }
