@@ -107,7 +107,7 @@ namespace Watki
             }
             // Punkty trafione wewnątrz ćwiartki koła, jest proporcjonalna do powierzchni koła
             // co można zapisać jako 4*l/ilośćPrób = 4*(Pi*r^2/4) / r^2 = Pi.
-            return ((4.0 * l) / (double)ilośćPrób);
+            return 4.0 * l / ilośćPrób;
         }
 
         /// <summary>
@@ -128,10 +128,10 @@ namespace Watki
                 double tmpPi;
 
                 // Liczba losowań Monte Carlo.
-                // Liczbą ilositcProb sterujemy czasem obliczeń wątków z osobna.
-                long ilositcProb = 1000 * 10000;
+                // Liczbą ilośćPrób sterujemy czasem obliczeń wątków z osobna.
+                long ilośćPrób = 1000 * 10000;
 
-                tmpPi = obliczPi(ilositcProb);
+                tmpPi = obliczPi(ilośćPrób);
 
                 // pi is summed by many pool threads, and += is a read-modify-write, so it must be
                 // serialised.
