@@ -86,7 +86,7 @@ namespace Projekt_ModelEncji_Zapytania
         /// <summary>
         /// Załadowanie obiektu Product przez ładowanie leniwe właśnościami nawigacyjnymi.
         /// </summary>
-        static void OdowlanieDoObiektowWRelacjiLeniweLadowanie()
+        static void OdwolanieDoObiektowWRelacjiLeniweLadowanie()
         {
             using (AdventureWorksEntities context = new AdventureWorksEntities())
             {
@@ -105,7 +105,7 @@ namespace Projekt_ModelEncji_Zapytania
             }
         }
 
-        static void OdowlanieDoObiektowWRelacji()
+        static void OdwolanieDoObiektowWRelacji()
         {
             using (AdventureWorksEntities context = new AdventureWorksEntities())
             {

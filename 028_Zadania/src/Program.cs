@@ -380,7 +380,7 @@ namespace Zadania
 
             Task[] zadania = new Task[10];
 
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < zadania.Length; i++)
             {
                 Console.WriteLine("zadanie {0} rozpoczęte", i + 1);
                 // The number is passed as state rather than captured, so each task prints its own
