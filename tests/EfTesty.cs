@@ -40,21 +40,21 @@ namespace Testy
         [EfFact]
         public void TabelaNaHierarchie_TylkoProduktySpozywcze()
         {
-            string wynik = Pomocnik.Uruchom(Kopia("020_ProjektDziedziczenieTabelaNaHier", "Projekt_DziedziczenieTabelaNaHierarchie"), "\n");
+            string wynik = Pomocnik.Uruchom(Kopia("Projekt_DziedziczenieTabelaNaHierarchie", "Projekt_DziedziczenieTabelaNaHierarchie"), "\n");
             Assert.Equal("Nazwa=Chleb, Waga=500\nNazwa=Ser, Waga=250\n", wynik);
         }
 
         [EfFact]
         public void TabelaNaTyp_WszystkieProduktyZWagaLubRozmiarem()
         {
-            string wynik = Pomocnik.Uruchom(Kopia("021_ProjektDziedziczenieTabelaNaTyp", "Projekt_DziedziczenieTabelaNaTyp"), "\n");
+            string wynik = Pomocnik.Uruchom(Kopia("Projekt_DziedziczenieTabelaNaTyp", "Projekt_DziedziczenieTabelaNaTyp"), "\n");
             Assert.Equal("Nazwa=Długopis\nNazwa=Chleb, Waga=500\nNazwa=Koszula, Rozmiar=40\n", wynik);
         }
 
         [EfFact]
         public void FunkcjaPobierzNProduktow_DziesiecZDwunastuWierszy()
         {
-            string wynik = Pomocnik.Uruchom(Kopia("022_ProjektModelEncjiZapytania", "Projekt_ModelEncji_Zapytania"), "\n");
+            string wynik = Pomocnik.Uruchom(Kopia("Projekt_ModelEncji_Zapytania", "Projekt_ModelEncji_Zapytania"), "\n");
             string[] wiersze = wynik.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(10, wiersze.Length);
             Assert.Equal("1: Nazwa Produktu = Classic Vest, S", wiersze[0]);
@@ -64,7 +64,7 @@ namespace Testy
         [EfFact]
         public void Poco_DopisujeTestDoNazwPrzyKazdymUruchomieniu()
         {
-            string exe = Kopia("024_ProjektPOCO", "Projekt_POCO");
+            string exe = Kopia("Projekt_POCO", "Projekt_POCO");
             Assert.Equal("ID Produktu:1, Nazwa Produktu: Chleb-Test\nID Produktu:2, Nazwa Produktu: Mleko-Test\n", Pomocnik.Uruchom(exe, "\n"));
             Assert.Equal("ID Produktu:1, Nazwa Produktu: Chleb-Test-Test\nID Produktu:2, Nazwa Produktu: Mleko-Test-Test\n", Pomocnik.Uruchom(exe, "\n"));
         }
@@ -72,12 +72,12 @@ namespace Testy
         [EfFact]
         public void NajpierwModel_ZapisujeIOdczytujeProduktZZamowieniami()
         {
-            string exe = Kopia("023_ProjektNajpierwModel", "Projekt_NajpierwModel");
+            string exe = Kopia("Projekt_NajpierwModel", "Projekt_NajpierwModel");
             Assert.Equal("Chleb: Zamówienie 1; Mleko: Zamówienie 2, Zamówienie 3", Uruchomienie.WDomenie<ObiegModelu, string>(exe, obieg => obieg.ZapiszIOdczytaj(exe)));
         }
     }
 
-    /// <summary>Kontekst Model1Container programu 023 w domenie z jego katalogiem i konfiguracją.</summary>
+    /// <summary>Kontekst Model1Container programu Projekt_NajpierwModel w domenie z jego katalogiem i konfiguracją.</summary>
     public class ObiegModelu : MarshalByRefObject
     {
         public string ZapiszIOdczytaj(string exe)

@@ -43,12 +43,12 @@ namespace Testy
         }
 
         [Fact]
-        public void Host007_Klient010_PolaKolaIProstokata()
+        public void HostSelfService_KlientConsoleApp_PolaKolaIProstokata()
         {
-            Process host = Host("007_GeometryServiceHostSelfService", "GeometryServiceHost.SelfService", new List<string>());
+            Process host = Host("GeometryServiceHost.SelfService", "GeometryServiceHost.SelfService", new List<string>());
             try
             {
-                string wynik = Pomocnik.Uruchom(Pomocnik.Exe("010_GeometryServiceClientsConsoleApp", "GeometryServiceClients.ConsoleApp"), "\n");
+                string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.ConsoleApp", "GeometryServiceClients.ConsoleApp"), "\n");
                 Assert.Contains("Circle area = " + Math.PI * 4, wynik);
                 Assert.Contains("Rectangle area = 6", wynik);
             }
@@ -56,17 +56,17 @@ namespace Testy
         }
 
         [Fact]
-        public void Klient010_BezHosta_NieLaczySie()
+        public void KlientConsoleApp_BezHosta_NieLaczySie()
         {
-            string wynik = Pomocnik.Uruchom(Pomocnik.Exe("010_GeometryServiceClientsConsoleApp", "GeometryServiceClients.ConsoleApp"), "\n");
+            string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.ConsoleApp", "GeometryServiceClients.ConsoleApp"), "\n");
             Assert.Contains("EndpointNotFoundException", wynik);
             Assert.DoesNotContain("Circle area", wynik);
         }
 
         [Fact]
-        public void Host004_TcpOdpowiadaHi()
+        public void HostTcp_OdpowiadaHi()
         {
-            Process host = Host("004_GreetingServiceHostsTcp", "GreetingServiceHosts.Tcp", new List<string>());
+            Process host = Host("GreetingServiceHosts.Tcp", "GreetingServiceHosts.Tcp", new List<string>());
             try
             {
                 Assert.Equal("Hi!", Kanal<IGreetingService>(new NetTcpBinding(), "net.tcp://localhost:2111/GreetingService").SayHello());
@@ -75,10 +75,10 @@ namespace Testy
         }
 
         [Fact]
-        public void Host013_DwaDomyslnePunktyKoncoweOdpowiadaja()
+        public void HostSimplifiedConfiguration_DwaDomyslnePunktyKoncoweOdpowiadaja()
         {
             var wiersze = new List<string>();
-            Process host = Host("013_GeometryServiceHostsSimplifiedCo", "GeometryServiceHosts.SimplifiedConfigurationDemo", wiersze);
+            Process host = Host("GeometryServiceHosts.SimplifiedConfigurationDemo", "GeometryServiceHosts.SimplifiedConfigurationDemo", wiersze);
             try
             {
                 string lista = string.Join("\n", wiersze);
@@ -92,10 +92,10 @@ namespace Testy
         }
 
         [Fact]
-        public void Host012_WsHttpIWsdl()
+        public void HostInlineConfiguration_WsHttpIWsdl()
         {
             const string adres = "http://localhost:8733/Design_Time_Addresses/GeometryServiceLibrary/GeometryService/";
-            Process host = Host("012_GeometryServiceHostInlineConfigu", "GeometryServiceHost.InlineConfiguration", new List<string>());
+            Process host = Host("GeometryServiceHost.InlineConfiguration", "GeometryServiceHost.InlineConfiguration", new List<string>());
             try
             {
                 var usluga = Kanal<IGeometryService>(new WSHttpBinding(SecurityMode.None), adres);
@@ -107,12 +107,12 @@ namespace Testy
         }
 
         [Fact]
-        public void Host003_Klient011_OdnajdujeUslugePrzezWsDiscovery()
+        public void HostDiscoveryEnabled_KlientDiscoveryEnabled_OdnajdujeUslugePrzezWsDiscovery()
         {
-            Process host = Host("003_GeometryServiceHostsDiscoveryEna", "GeometryServiceHosts.DiscoveryEnabled", new List<string>());
+            Process host = Host("GeometryServiceHosts.DiscoveryEnabled", "GeometryServiceHosts.DiscoveryEnabled", new List<string>());
             try
             {
-                string wynik = Pomocnik.Uruchom(Pomocnik.Exe("011_GeometryServiceClientsDiscoveryE", "GeometryServiceClients.DiscoveryEnabled"), "\n");
+                string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.DiscoveryEnabled", "GeometryServiceClients.DiscoveryEnabled"), "\n");
                 Assert.Contains("Service discovered", wynik);
                 Assert.Contains("GetRectangleArea with 2 and 3 result 6", wynik);
             }
@@ -120,9 +120,9 @@ namespace Testy
         }
 
         [Fact]
-        public void Klient011_BezHosta_PytaIKonczyPoN()
+        public void KlientDiscoveryEnabled_BezHosta_PytaIKonczyPoN()
         {
-            string wynik = Pomocnik.Uruchom(Pomocnik.Exe("011_GeometryServiceClientsDiscoveryE", "GeometryServiceClients.DiscoveryEnabled"), "n\n");
+            string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.DiscoveryEnabled", "GeometryServiceClients.DiscoveryEnabled"), "n\n");
             Assert.Contains("Service not found, keep looking? (y/n)", wynik);
             Assert.Contains("Discovery client did his job.", wynik);
             Assert.DoesNotContain("Service discovered", wynik);

@@ -1,5 +1,6 @@
 // STAND-IN (stubs/): a small working replacement for System.ServiceModel.Discovery, whose Mono
-// build does not work. It holds only what 011's client calls and what 003's App.config names.
+// build does not work. It holds only what GeometryServiceClients.DiscoveryEnabled calls and what
+// GeometryServiceHosts.DiscoveryEnabled's App.config names.
 // A Probe naming the contract goes as SOAP-over-UDP to the WS-Discovery group 239.255.255.250:3702
 // over the loopback interface only; a host with the serviceDiscovery behaviour answers with the
 // addresses of its endpoints for that contract, and the client collects answers for a short time.
