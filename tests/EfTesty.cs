@@ -28,9 +28,9 @@ namespace Testy
         }
 
         /// <summary>Kopia programu z jego świeżą bazą danych.</summary>
-        string Kopia(string czesc, string nazwa)
+        string Kopia(string nazwa)
         {
-            string zrodlo = Path.GetDirectoryName(Pomocnik.Exe(czesc, nazwa));
+            string zrodlo = Path.GetDirectoryName(Pomocnik.Exe(nazwa));
             Directory.CreateDirectory(katalog);
             foreach (string plik in Directory.GetFiles(zrodlo))
                 File.Copy(plik, Path.Combine(katalog, Path.GetFileName(plik)));
@@ -40,21 +40,21 @@ namespace Testy
         [EfFact]
         public void TabelaNaHierarchie_TylkoProduktySpozywcze()
         {
-            string wynik = Pomocnik.Uruchom(Kopia("Projekt_DziedziczenieTabelaNaHierarchie", "Projekt_DziedziczenieTabelaNaHierarchie"), "\n");
+            string wynik = Pomocnik.Uruchom(Kopia("Projekt_DziedziczenieTabelaNaHierarchie"), "\n");
             Assert.Equal("Nazwa=Chleb, Waga=500\nNazwa=Ser, Waga=250\n", wynik);
         }
 
         [EfFact]
         public void TabelaNaTyp_WszystkieProduktyZWagaLubRozmiarem()
         {
-            string wynik = Pomocnik.Uruchom(Kopia("Projekt_DziedziczenieTabelaNaTyp", "Projekt_DziedziczenieTabelaNaTyp"), "\n");
+            string wynik = Pomocnik.Uruchom(Kopia("Projekt_DziedziczenieTabelaNaTyp"), "\n");
             Assert.Equal("Nazwa=Długopis\nNazwa=Chleb, Waga=500\nNazwa=Koszula, Rozmiar=40\n", wynik);
         }
 
         [EfFact]
         public void FunkcjaPobierzNProduktow_DziesiecZDwunastuWierszy()
         {
-            string wynik = Pomocnik.Uruchom(Kopia("Projekt_ModelEncji_Zapytania", "Projekt_ModelEncji_Zapytania"), "\n");
+            string wynik = Pomocnik.Uruchom(Kopia("Projekt_ModelEncji_Zapytania"), "\n");
             string[] wiersze = wynik.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(10, wiersze.Length);
             Assert.Equal("1: Nazwa Produktu = Classic Vest, S", wiersze[0]);
@@ -64,7 +64,7 @@ namespace Testy
         [EfFact]
         public void Poco_DopisujeTestDoNazwPrzyKazdymUruchomieniu()
         {
-            string exe = Kopia("Projekt_POCO", "Projekt_POCO");
+            string exe = Kopia("Projekt_POCO");
             Assert.Equal("ID Produktu:1, Nazwa Produktu: Chleb-Test\nID Produktu:2, Nazwa Produktu: Mleko-Test\n", Pomocnik.Uruchom(exe, "\n"));
             Assert.Equal("ID Produktu:1, Nazwa Produktu: Chleb-Test-Test\nID Produktu:2, Nazwa Produktu: Mleko-Test-Test\n", Pomocnik.Uruchom(exe, "\n"));
         }
@@ -72,7 +72,7 @@ namespace Testy
         [EfFact]
         public void NajpierwModel_ZapisujeIOdczytujeProduktZZamowieniami()
         {
-            string exe = Kopia("Projekt_NajpierwModel", "Projekt_NajpierwModel");
+            string exe = Kopia("Projekt_NajpierwModel");
             Assert.Equal("Chleb: Zamówienie 1; Mleko: Zamówienie 2, Zamówienie 3", Uruchomienie.WDomenie<ObiegModelu, string>(exe, obieg => obieg.ZapiszIOdczytaj(exe)));
         }
     }

@@ -10,7 +10,7 @@ namespace Testy
     [Collection("Okna")]
     public class MefTesty : IDisposable
     {
-        static readonly string Gospodarz = Pomocnik.Exe("MEF_gospodarz", "MEF_gospodarz");
+        static readonly string Gospodarz = Pomocnik.Exe("MEF_gospodarz");
         readonly string katalog = Path.Combine(Path.GetTempPath(), "mef-" + Guid.NewGuid().ToString("N"));
 
         public void Dispose()

@@ -21,6 +21,12 @@ namespace Testy
             return Path.Combine(Katalog, czesc, "bin", Konfiguracja, "net48", nazwa + ".exe");
         }
 
+        /// <summary>Program części, której folder nosi nazwę jej zestawu.</summary>
+        public static string Exe(string nazwa)
+        {
+            return Exe(nazwa, nazwa);
+        }
+
         public static Process Start(string exe)
         {
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\"")

@@ -15,9 +15,9 @@ namespace Testy
     public class WcfTesty
     {
         /// <summary>Uruchamia host i czeka, aż wypisze "started"; zwraca wypisane do tej chwili wiersze.</summary>
-        static Process Host(string czesc, string nazwa, List<string> wiersze)
+        static Process Host(string nazwa, List<string> wiersze)
         {
-            Process host = Pomocnik.Start(Pomocnik.Exe(czesc, nazwa));
+            Process host = Pomocnik.Start(Pomocnik.Exe(nazwa));
             string wiersz;
             while ((wiersz = host.StandardOutput.ReadLine()) != null)
             {
@@ -45,10 +45,10 @@ namespace Testy
         [Fact]
         public void HostSelfService_KlientConsoleApp_PolaKolaIProstokata()
         {
-            Process host = Host("GeometryServiceHost.SelfService", "GeometryServiceHost.SelfService", new List<string>());
+            Process host = Host("GeometryServiceHost.SelfService", new List<string>());
             try
             {
-                string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.ConsoleApp", "GeometryServiceClients.ConsoleApp"), "\n");
+                string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.ConsoleApp"), "\n");
                 Assert.Contains("Circle area = " + Math.PI * 4, wynik);
                 Assert.Contains("Rectangle area = 6", wynik);
             }
@@ -58,7 +58,7 @@ namespace Testy
         [Fact]
         public void KlientConsoleApp_BezHosta_NieLaczySie()
         {
-            string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.ConsoleApp", "GeometryServiceClients.ConsoleApp"), "\n");
+            string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.ConsoleApp"), "\n");
             Assert.Contains("EndpointNotFoundException", wynik);
             Assert.DoesNotContain("Circle area", wynik);
         }
@@ -66,7 +66,7 @@ namespace Testy
         [Fact]
         public void HostTcp_OdpowiadaHi()
         {
-            Process host = Host("GreetingServiceHosts.Tcp", "GreetingServiceHosts.Tcp", new List<string>());
+            Process host = Host("GreetingServiceHosts.Tcp", new List<string>());
             try
             {
                 Assert.Equal("Hi!", Kanal<IGreetingService>(new NetTcpBinding(), "net.tcp://localhost:2111/GreetingService").SayHello());
@@ -78,7 +78,7 @@ namespace Testy
         public void HostSimplifiedConfiguration_DwaDomyslnePunktyKoncoweOdpowiadaja()
         {
             var wiersze = new List<string>();
-            Process host = Host("GeometryServiceHosts.SimplifiedConfigurationDemo", "GeometryServiceHosts.SimplifiedConfigurationDemo", wiersze);
+            Process host = Host("GeometryServiceHosts.SimplifiedConfigurationDemo", wiersze);
             try
             {
                 string lista = string.Join("\n", wiersze);
@@ -95,7 +95,7 @@ namespace Testy
         public void HostInlineConfiguration_WsHttpIWsdl()
         {
             const string adres = "http://localhost:8733/Design_Time_Addresses/GeometryServiceLibrary/GeometryService/";
-            Process host = Host("GeometryServiceHost.InlineConfiguration", "GeometryServiceHost.InlineConfiguration", new List<string>());
+            Process host = Host("GeometryServiceHost.InlineConfiguration", new List<string>());
             try
             {
                 var usluga = Kanal<IGeometryService>(new WSHttpBinding(SecurityMode.None), adres);
@@ -109,10 +109,10 @@ namespace Testy
         [Fact]
         public void HostDiscoveryEnabled_KlientDiscoveryEnabled_OdnajdujeUslugePrzezWsDiscovery()
         {
-            Process host = Host("GeometryServiceHosts.DiscoveryEnabled", "GeometryServiceHosts.DiscoveryEnabled", new List<string>());
+            Process host = Host("GeometryServiceHosts.DiscoveryEnabled", new List<string>());
             try
             {
-                string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.DiscoveryEnabled", "GeometryServiceClients.DiscoveryEnabled"), "\n");
+                string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.DiscoveryEnabled"), "\n");
                 Assert.Contains("Service discovered", wynik);
                 Assert.Contains("GetRectangleArea with 2 and 3 result 6", wynik);
             }
@@ -122,7 +122,7 @@ namespace Testy
         [Fact]
         public void KlientDiscoveryEnabled_BezHosta_PytaIKonczyPoN()
         {
-            string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.DiscoveryEnabled", "GeometryServiceClients.DiscoveryEnabled"), "n\n");
+            string wynik = Pomocnik.Uruchom(Pomocnik.Exe("GeometryServiceClients.DiscoveryEnabled"), "n\n");
             Assert.Contains("Service not found, keep looking? (y/n)", wynik);
             Assert.Contains("Discovery client did his job.", wynik);
             Assert.DoesNotContain("Service discovered", wynik);
